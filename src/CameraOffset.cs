@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CameraOffset :MonoBehaviour
+{
+	public Vector3 cameraOffset;
+	public void SetCameraOffset(Vector3 offset)
+	{
+		cameraOffset = offset;
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelObjectSettings : MonoBehaviour
+{
+    public bool forbidParsingChildren = true;
+}

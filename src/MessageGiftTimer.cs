@@ -1,0 +1,32 @@
+/// <summary>
+/// Countdown strip entry. It stays off once showGift has been seen. activateGift clears that flag
+/// and asks the resolver for a line again.
+/// </summary>
+public class MessageGiftTimer : MessageBase
+{
+    private bool giftShowed;
+
+    public MessageGiftTimer()
+    {
+        assetName = "messages/line_gift_timer";
+    }
+
+    public override void HangleMessage(MessageResolver.Event e)
+    {
+        if (e == MessageResolver.Event.showGift)
+        {
+            giftShowed = true;
+        }
+
+        if(e == MessageResolver.Event.activateGift)
+        {
+            giftShowed = false;
+            resolver.ShowNewLine(this);
+        }
+    }
+
+    public override bool NeedShow()
+    {
+        return !giftShowed;
+    }
+}

@@ -1,0 +1,37 @@
+/*
+ * Once Activate is called, destroys the object when it leaves a box around the culling camera. The
+ * box reaches half a screen plus 200 above and below and 700 to each side, in local coordinates.
+ * SetCamera must be called before activation.
+ */
+using UnityEngine;
+
+public class OutOfBoundsDestructorNoBody : MonoBehaviour 
+{
+    private Camera cullingCamera;
+    private bool activated;
+
+    public void SetCamera(Camera culling_camera)
+    {
+        cullingCamera = culling_camera;
+    }
+
+    public void Activate()
+    {
+        activated = true;
+    }
+
+    void Update()
+    {
+        if(activated)
+        {
+            if (transform.localPosition.y - cullingCamera.transform.localPosition.y < -Constants.SCREEN_HEIGHT * 0.5f - 200 ||
+                transform.localPosition.y - cullingCamera.transform.localPosition.y > Constants.SCREEN_HEIGHT * 0.5f + 200 ||
+                transform.localPosition.x - cullingCamera.transform.localPosition.x < -700 ||
+                transform.localPosition.x - cullingCamera.transform.localPosition.x > 700)
+            {
+                Destroy(gameObject);
+            }
+        }
+    }
+
+}

@@ -1,0 +1,8 @@
+/*
+ * Empty component; attaching it adds no behaviour.
+ */
+using UnityEngine;
+
+public class ScaleProtector : MonoBehaviour 
+{
+}

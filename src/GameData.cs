@@ -579,6 +579,11 @@ public class GameData
             (GetNextRainbowUpgradePrice() >= 0 && data.coins >= GetNextRainbowUpgradePrice());
     }
 
+    public bool HaveAds()
+    {
+        return data.haveAds;
+    }
+
     public void RemoveAds()
     {
         data.haveAds = false;

@@ -158,6 +158,7 @@ public sealed class MessageResolver : EmptyUpdatable
         line.transform.DOLocalMoveX(1000,animTime).SetDelay(delay);
         line.transform.DOScaleY(0,animTime).SetDelay(delay).OnComplete(()=>
         {
+            line.SendMessage("OnHideLine", SendMessageOptions.DontRequireReceiver);
             Destroy(line.gameObject);
         });
 

@@ -7,9 +7,6 @@
  */
 using UnityEngine;
 using DG.Tweening;
-using UnityStandardAssets.CrossPlatformInput;
-using Stores;
-using DigitalRubyShared;
 using UnityEngine.UI;
 
 public class UpgradesState : DNGameState

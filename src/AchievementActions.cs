@@ -1,0 +1,5 @@
+public enum AchievementActions
+{
+	CHANGE_SCORE,
+	UNLOCK_CHARACTER,
+}

@@ -1,0 +1,7 @@
+public enum ChallengeAction
+{
+	injureHangman,
+	scareBird,
+	scareFrog,
+	destructBottle,
+}

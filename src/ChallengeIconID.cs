@@ -1,0 +1,5 @@
+public enum ChallengeIconID
+{
+	birds,
+	bottles,
+}

@@ -1,0 +1,5 @@
+public enum ChallengeResult
+{
+	none,
+	completed,
+}

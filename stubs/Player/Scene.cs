@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public class Scene
 {
   public const float FRAME = 1f / 60f;
-  List<string> shownStates = new List<string>();
+  List<Transform> shownStates = new List<Transform>();
 
   /// <summary>
   /// Options: --lang NAME, --screen WxH, --data DIR (a new temporary folder when absent).
@@ -76,12 +76,12 @@ public class Scene
   {
     Engine.Frame(FRAME);
     GameObject all = GameObject.Find("all_states");
-    List<string> now = new List<string>();
-    if (all) foreach (Transform t in all.transform) if (t) now.Add(t.name);
+    List<Transform> now = new List<Transform>();
+    if (all) foreach (Transform t in all.transform) if (t) now.Add(t);
     int same = 0;
     while (same < now.Count && same < shownStates.Count && now[same] == shownStates[same]) same++;
-    for (int i = shownStates.Count - 1; i >= same; i--) Console.WriteLine("pop " + shownStates[i]);
-    for (int i = same; i < now.Count; i++) Console.WriteLine("push " + now[i]);
+    for (int i = shownStates.Count - 1; i >= same; i--) Console.WriteLine("pop " + shownStates[i].name);
+    for (int i = same; i < now.Count; i++) Console.WriteLine("push " + now[i].name);
     shownStates = now;
   }
 
@@ -148,7 +148,7 @@ public class Scene
   {
     StringWriter w = new StringWriter();
     DNStateManager manager = DNStateManager.GetInstance();
-    w.WriteLine("states: " + string.Join(" > ", shownStates));
+    w.WriteLine("states: " + string.Join(" > ", shownStates.Select(t => t.name)));
     DNGameState top = manager.GetTopState();
     if (top) {
       foreach (Component c in top.GetRoot().GetComponentsInChildren<Component>()) {

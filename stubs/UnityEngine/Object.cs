@@ -187,6 +187,7 @@ namespace UnityEngine
 
     /// <summary>Forgets the whole scene, so a test or a restart begins empty.</summary>
     public static void Reset() {
+      foreach (GameObject go in objects) MarkDestroyed(go);
       objects.Clear();
       destroyQueue.Clear();
       fixedAccumulator = 0;

@@ -1,7 +1,8 @@
 /*
- * Reports the best score to the leaderboard and unlocks achievements for scores and for the
- * number of skins unlocked.
+ * Reports the score at each game end to the leaderboard, and the progress of the achievements for
+ * scores and for the number of skins unlocked.
  */
+using System;
 using UnityEngine;
 
 public class AchievementsManager
@@ -33,8 +34,10 @@ public class AchievementsManager
 	}
 
 	/// <summary>
-	/// Each goal reached by value is reported complete, e.g. 12 skins completes the 5 and 10 skins
-	/// achievements.
+	/// Reports each goal's progress in whole percent of value, capped at 100: e.g. 2 skins gives
+	/// achievement_skins_5 40, achievement_skins_10 20 and achievement_skins_21 9. Nothing is
+	/// reported for a value of 0 or less. The platform keeps the highest progress reported, so a
+	/// lower score after a higher one takes nothing back.
 	/// </summary>
 	public void ReportAchievementAction(AchievementActions action, int value)
 	{
@@ -43,9 +46,10 @@ public class AchievementsManager
 
 		foreach (int goal in goals)
 		{
-			if (value >= goal)
+			double progress = Math.Min(100.0, Math.Floor(value * 100.0 / goal));
+			if (progress > 0)
 			{
-				Social.ReportProgress(prefix + goal, 100.0, (success) => { });
+				Social.ReportProgress(prefix + goal, progress, (success) => { });
 			}
 		}
 	}

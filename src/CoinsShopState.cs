@@ -12,7 +12,6 @@ public class CoinsShopState : DNGameState
 	public GameObject allContainer;
 	public DNGuiObject buttonBack;
 	public DNGuiObject buttonRestore;
-	public CoinsPanel coinsPanel;
 
 	/// <summary>
 	/// One buy button, price text and amount text per product, in the order of products.
@@ -27,8 +26,6 @@ public class CoinsShopState : DNGameState
 	public override void Init()
 	{
 		base.Init();
-
-		coinsPanel = ShopState.GetInstance().coinsPanel;
 
 		buttonBack.SetHandler(GoMainMenu);
 		buttonRestore.SetHandler(BillingManager.GetInstance().RestorePurchases);
@@ -45,12 +42,20 @@ public class CoinsShopState : DNGameState
 		}
 	}
 
+	/// <summary>
+	/// BillingManager keeps the first action given for a product for the rest of the run, so the
+	/// action must not hold this state: it refreshes the panel of whichever shop is open when the
+	/// store answers, if any.
+	/// </summary>
 	private void OnBuyTouch(int index)
 	{
 		BillingManager.GetInstance().BuyItem(products[index], () => {
 			DNSoundManager.GetInstance().PlaySound("buy");
 			GameData.GetInstance().AddCoins(packCoins[index]);
-			coinsPanel.SetValue(GameData.GetInstance().GetCoins());
+			ShopState shop = ShopState.GetInstance();
+			if (shop) {
+				shop.coinsPanel.SetValue(GameData.GetInstance().GetCoins());
+			}
 			GameData.GetInstance().Save();
 		});
 	}

@@ -12,6 +12,7 @@ public class MessageGift : MessageBase
 
     public override void OnShowLineOverride()
     {
+        GameData.GetInstance().OnShowGift();
         resolver.SendMessage(MessageResolver.Event.showGift);
     }
 

@@ -98,6 +98,10 @@ public class PlayState : DNGameState
 	public void StartRound()
 	{
 		roundStarted = true;
+		foreach (HangmanController h in levelHangmen)
+		{
+			h.ApplySkin();
+		}
 		if (IsTutorial())
 		{
 			DNStateManager.GetInstance().PushState("prefabs/states/tutorialanimationstate");

@@ -1,4 +1,5 @@
 // Jobs 1, 2 and 9: launch, the main menu and its settings, the quit dialog, progress kept.
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,14 @@ public class LaunchTests
 
     TestGame russian = new TestGame(null, "Russian");
     Assert.Contains("text \"Коснитесь, чтобы играть\"", russian.scene.Show());
+
+    CultureInfo culture = CultureInfo.CurrentCulture;
+    CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+    try {
+      Assert.Contains("text \"Toque para jogar\"", new TestGame().scene.Show());
+    } finally {
+      CultureInfo.CurrentCulture = culture;
+    }
   }
 }
 

@@ -149,9 +149,6 @@ namespace DG.Tweening
     public static Tweener DOMoveX(this Transform t, float end, float duration, bool snapping = false) {
       return Move(t, duration, () => t.position, v => t.position = v, s => new Vector3(end, s.y, s.z));
     }
-    public static Tweener DOMoveY(this Transform t, float end, float duration, bool snapping = false) {
-      return Move(t, duration, () => t.position, v => t.position = v, s => new Vector3(s.x, end, s.z));
-    }
     public static Tweener DOScale(this Transform t, float end, float duration) {
       return Move(t, duration, () => t.localScale, v => t.localScale = v, s => new Vector3(end, end, end));
     }

@@ -30,7 +30,6 @@ namespace UnityEngine
     public static void Destroy(Object obj, float delay) {
       if (Alive(obj)) Engine.destroyQueue.Add(obj);
     }
-    public static void DontDestroyOnLoad(Object obj) { }
 
     public static Object Instantiate(Object original) {
       if (original is Component) return Instantiate(((Component)original).gameObject).GetComponent(original.GetType());
@@ -43,15 +42,7 @@ namespace UnityEngine
       t.rotation = rotation;
       return copy;
     }
-    public static Object Instantiate(Object original, Transform parent) {
-      Object copy = Instantiate(original);
-      Transform t = copy is Component ? ((Component)copy).transform : ((GameObject)copy).transform;
-      t.SetParent(parent, false);
-      return copy;
-    }
     public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-    public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-    public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
   }
 
   public class GameObject : Object
@@ -82,8 +73,6 @@ namespace UnityEngine
     public bool activeInHierarchy {
       get { return active && !destroyed && (trans.parent == null || trans.parent.gameObject.activeInHierarchy); }
     }
-    public bool CompareTag(string t) { return tag == t; }
-
     /// <summary>Calls the method of that name on each script of the object that has one.</summary>
     public void SendMessage(string method) {
       foreach (Component c in components.ToArray()) if (c is MonoBehaviour && !c.destroyed) Engine.Send(c, method);
@@ -139,7 +128,6 @@ namespace UnityEngine
       foreach (GameObject go in Engine.objects) if (!go.destroyed && go.tag == tag && go.activeInHierarchy) return go;
       return null;
     }
-    public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
   }
 
   public class Component : Object
@@ -149,7 +137,6 @@ namespace UnityEngine
     public Transform transform { get { return owner.transform; } }
     public override string name { get { return owner.name; } set { owner.name = value; } }
     public string tag { get { return owner.tag; } set { owner.tag = value; } }
-    public bool CompareTag(string t) { return owner.tag == t; }
     public T GetComponent<T>() { return owner.GetComponent<T>(); }
     public Component GetComponent(Type type) { return owner.GetComponent(type); }
     public T[] GetComponents<T>() { return owner.GetComponents<T>(); }

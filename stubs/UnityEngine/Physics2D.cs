@@ -7,7 +7,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
   public enum CollisionDetectionMode2D { Discrete, Continuous }
-  public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
   public class Rigidbody2D : Component
   {
@@ -27,7 +26,6 @@ namespace UnityEngine
       get { return transform.position; }
       set { transform.position = new Vector3(value.x, value.y, transform.position.z); }
     }
-    public void AddForce(Vector2 force) { velocity += force / mass; }
   }
 
   public class Collider2D : Behaviour
@@ -91,7 +89,6 @@ namespace UnityEngine
   {
     public Rigidbody2D connectedBody;
     public JointAngleLimits2D limits;
-    public bool useLimits;
   }
 
   public static class Physics2D

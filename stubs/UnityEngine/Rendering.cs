@@ -13,7 +13,6 @@ namespace UnityEngine
     public float orthographicSize = 5;
     public RenderTexture targetTexture;
     public void Render() { }
-    public static Camera main { get { GameObject go = GameObject.FindGameObjectWithTag("MainCamera"); return go ? go.GetComponent<Camera>() : null; } }
     public static Camera[] allCameras {
       get {
         List<Camera> list = new List<Camera>();
@@ -48,18 +47,15 @@ namespace UnityEngine
   public class Renderer : Component
   {
     public bool enabled = true;
-    public int sortingOrder;
     Material mat;
     public Material material { get { if (mat == null) mat = new Material(); return mat; } set { mat = value; } }
     public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-    public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
   }
 
   public class SpriteRenderer : Renderer
   {
     public Sprite sprite;
     public Color color = Color.white;
-    public bool flipX, flipY;
     public override Bounds bounds {
       get {
         if (sprite == null) return new Bounds(transform.position, Vector3.zero);

@@ -56,15 +56,9 @@ namespace UnityEngine
       return new Vector3(s.x == 0 ? 0 : r.x / s.x, s.y == 0 ? 0 : r.y / s.y, s.z == 0 ? 0 : r.z / s.z);
     }
 
-    public Vector3 right { get { return rotation * new Vector3(1, 0, 0); } }
-    public Vector3 up { get { return rotation * new Vector3(0, 1, 0); } }
-
     public void Rotate(float x, float y, float z) { localRot = localRot * Quaternion.Euler(0, 0, z); }
-    public void Rotate(Vector3 e) { Rotate(e.x, e.y, e.z); }
-    public void Translate(Vector3 d) { localPos += d; }
 
     public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-    public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 
     public void SetParent(Transform p) { SetParent(p, true); }
     public void SetParent(Transform p, bool worldPositionStays) {
@@ -84,12 +78,6 @@ namespace UnityEngine
     }
 
     public int childCount { get { return children.Count; } }
-    public Transform GetChild(int i) { return children[i]; }
-    public void SetAsLastSibling() {
-      if (parentTransform == null) return;
-      parentTransform.children.Remove(this);
-      parentTransform.children.Add(this);
-    }
 
     /// <summary>Each part of the path names a direct child, inactive ones too.</summary>
     public Transform Find(string path) {

@@ -34,7 +34,6 @@ namespace UnityEngine
     public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
     public static Vector3 one { get { return new Vector3(1, 1, 1); } }
     public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-    public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
     public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
     public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
     public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -81,7 +80,6 @@ namespace UnityEngine
     public static int Max(int a, int b) { return Math.Max(a, b); }
     public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
     public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-    public static int RoundToInt(float f) { return (int)Math.Round(f); }
     public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
     public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
     public static float Clamp01(float v) { return Clamp(v, 0, 1); }
@@ -109,9 +107,7 @@ namespace UnityEngine
     public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
     public Color(float r, float g, float b) : this(r, g, b, 1) { }
     public static Color white { get { return new Color(1, 1, 1, 1); } }
-    public static Color black { get { return new Color(0, 0, 0, 1); } }
     public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-    public static Color clear { get { return new Color(0, 0, 0, 0); } }
     public static bool operator ==(Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
     public static bool operator !=(Color x, Color y) { return !(x == y); }
     public override bool Equals(object o) { return o is Color && this == (Color)o; }

@@ -40,6 +40,11 @@ public class RoundTests
     Assert.Contains("text \"1\" at (0, 500)", screen);
     Assert.Contains("text \"1\" at (150, 360)", screen);
     Assert.Equal(1, TestGame.Data.GetBestScore());
+    game.Run("tap 0 -450", "wait 1");
+    Assert.Equal("states: PlayState", game.States);
+    Assert.Contains("text \"0\" at (0, 560)", game.scene.Show());
+    game.ShootRope();
+    Assert.Contains("text \"1\" at (0, 560)", game.scene.Show());
   }
 
   [Fact]

@@ -1,7 +1,7 @@
 /*
  * The main menu over the first level: a tap on the play area starts the round; the sound button,
  * the shop and the challenges. Shop and challenges slide the menu out to the left; they slide it
- * back with ScrollBack when they close. Back asks whether to quit.
+ * back with ScrollBack when they close, over a first level again. Back asks whether to quit.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -69,6 +69,10 @@ public class MainMenuState : DNGameState
 	{
 		allContainer.transform.DOKill();
 		allContainer.transform.DOLocalMoveX(0f, 0.8f);
+		if (PlayState.GetInstance().IsEmptyLevel())
+		{
+			PlayState.GetInstance().ScrollToFirstLevel();
+		}
 	}
 
 	public void SetOutOfScreen()

@@ -155,6 +155,11 @@ public class PlayState : DNGameState
 		return currentLevel && currentTemplate == Levels.GetInstance().tutorialLevel;
 	}
 
+	public bool IsEmptyLevel()
+	{
+		return currentTemplate == Levels.GetInstance().emptyLevel;
+	}
+
 	public bool IsPoisonedArrows()
 	{
 		return challenge != null;
@@ -444,6 +449,7 @@ public class PlayState : DNGameState
 		{
 			gameOver = true;
 			aiming = false;
+			bow.StopAiming();
 			AddGameObject(new DNTimer(OnGameOver, 1.5f, 1));
 		}
 	}

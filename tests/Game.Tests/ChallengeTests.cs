@@ -41,7 +41,7 @@ public class ChallengeTests
   }
 
   [Fact]
-  public void ABirdChallengeCompletesIsSavedAndReturnsToTheList()
+  public void ABirdChallengeCompletesIsSavedAndReturnsToTheListAndTheMenu()
   {
     TestGame game = OpenList();
     game.Run("tap -255 385", "wait 0.5");
@@ -54,6 +54,10 @@ public class ChallengeTests
     game.Run("wait 4");
     Assert.Equal("states: PlayState > MainMenuState > SelectChallengeState", game.States);
     Assert.Contains("text \"1 / 32\"", game.scene.Show());
+    game.Run("tap -380 -520", "wait 1");
+    game.Play();
+    game.ShootRope();
+    Assert.Contains("text \"1\" at (0, 560)", game.scene.Show());
     game = game.Restart();
     Assert.True(TestGame.Data.IsChallengeCompleted(0));
   }

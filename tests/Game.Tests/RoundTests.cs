@@ -32,7 +32,7 @@ public class RoundTests
   {
     TestGame game = Playing();
     game.ShootRope();
-    game.Run("wait 22");
+    game.Run("down 0 0", "move -200 -60", "wait 22", "up -200 -60");
     Assert.Contains("sound die", game.Output);
     Assert.IsType<LoseState>(game.Top);
     Assert.Contains("flurry event event_end_game value=1", game.Output);
@@ -43,7 +43,9 @@ public class RoundTests
     game.Run("tap 0 -450", "wait 1");
     Assert.Equal("states: PlayState", game.States);
     Assert.Contains("text \"0\" at (0, 560)", game.scene.Show());
+    game.Take();
     game.ShootRope();
+    Assert.Contains("sound bow_stretch", game.Output);
     Assert.Contains("text \"1\" at (0, 560)", game.scene.Show());
   }
 

@@ -1,5 +1,5 @@
 // The player program: dotnet run --project stubs/Player -- [--lang English] [--screen 1080x1920]
-// [--data DIR] [SCRIPT]. Commands come from SCRIPT, or from standard input.
+// [--data DIR] [--seed N] [SCRIPT]. Commands come from SCRIPT, or from standard input.
 using System;
 using System.IO;
 

@@ -16,7 +16,8 @@ public class Scene
   List<Transform> shownStates = new List<Transform>();
 
   /// <summary>
-  /// Options: --lang NAME, --screen WxH, --data DIR (a new temporary folder when absent).
+  /// Options: --lang NAME, --screen WxH, --data DIR (a new temporary folder when absent), --seed N
+  /// (repeatable randomness).
   /// </summary>
   public static Scene Build(string[] args)
   {
@@ -31,6 +32,7 @@ public class Scene
         Screen.SetResolution(int.Parse(wh[0]), int.Parse(wh[1]), true);
       }
       else if (args[i] == "--data") data = args[i + 1];
+      else if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[i + 1]));
     }
     if (data == null) data = Path.Combine(Path.GetTempPath(), "gibbets-" + Guid.NewGuid().ToString("N"));
     Directory.CreateDirectory(data);

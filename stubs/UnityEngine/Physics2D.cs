@@ -1,6 +1,7 @@
 // Stand-in for Unity's 2D physics: Rigidbody2D integrates velocity, gravity and angular velocity in
-// fixed steps; box and circle colliders report OnTriggerEnter2D / OnCollisionEnter2D once when two
-// start to overlap. No joints (HingeJoint2D only keeps its fields) and no collision response.
+// fixed steps; box and circle colliders, turned as their objects are, report OnTriggerEnter2D /
+// OnCollisionEnter2D once when two start to overlap. An enabled HingeJoint2D holds its body where it
+// was on the connected body (or in place). No collision response.
 using System;
 using System.Collections.Generic;
 
@@ -18,9 +19,12 @@ namespace UnityEngine
     public bool simulated = true;
     public CollisionDetectionMode2D collisionDetectionMode;
 
+    float angle;
+
+    /// <summary>Not wrapped to 0..360 while the transform is not turned by other means, as in Unity.</summary>
     public float rotation {
-      get { return transform.eulerAngles.z; }
-      set { transform.rotation = Quaternion.Euler(0, 0, value); }
+      get { return Math.Abs(Mathf.DeltaAngle(angle, transform.eulerAngles.z)) < 0.01f ? angle : transform.eulerAngles.z; }
+      set { angle = value; transform.rotation = Quaternion.Euler(0, 0, value); }
     }
     public Vector2 position {
       get { return transform.position; }
@@ -43,31 +47,33 @@ namespace UnityEngine
       }
     }
 
-    /// <summary>World-space box around the collider.</summary>
-    internal virtual Bounds WorldBounds() { return new Bounds(transform.TransformPoint(offset), Vector3.zero); }
+    /// <summary>The collider's outline in world space, a convex polygon.</summary>
+    internal virtual Vector2[] Outline() { return new Vector2[] { transform.TransformPoint(offset) }; }
   }
 
   public class BoxCollider2D : Collider2D
   {
     public Vector2 size = Vector2.one;
-    internal override Bounds WorldBounds() {
-      Vector3 min = new Vector3(float.MaxValue, float.MaxValue), max = new Vector3(float.MinValue, float.MinValue);
-      for (int i = 0; i < 4; i++) {
-        Vector3 corner = transform.TransformPoint(new Vector3(offset.x + size.x * ((i & 1) == 0 ? -0.5f : 0.5f), offset.y + size.y * ((i & 2) == 0 ? -0.5f : 0.5f)));
-        min = new Vector3(Math.Min(min.x, corner.x), Math.Min(min.y, corner.y));
-        max = new Vector3(Math.Max(max.x, corner.x), Math.Max(max.y, corner.y));
-      }
-      return new Bounds((min + max) * 0.5f, max - min);
+    internal override Vector2[] Outline() {
+      Vector2[] corners = new Vector2[4];
+      for (int i = 0; i < 4; i++)
+        corners[i] = transform.TransformPoint(new Vector3(offset.x + size.x * (i == 0 || i == 3 ? -0.5f : 0.5f), offset.y + size.y * (i < 2 ? -0.5f : 0.5f)));
+      return corners;
     }
   }
 
   public class CircleCollider2D : Collider2D
   {
     public float radius = 0.5f;
-    internal override Bounds WorldBounds() {
+    /// <summary>A 16-sided polygon round the circle.</summary>
+    internal override Vector2[] Outline() {
       Vector3 s = transform.lossyScale;
       float r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
-      return new Bounds(transform.TransformPoint(offset), new Vector3(r * 2, r * 2));
+      Vector2 c = transform.TransformPoint(offset);
+      Vector2[] points = new Vector2[16];
+      for (int i = 0; i < 16; i++)
+        points[i] = c + new Vector2(Mathf.Cos(i * Mathf.PI / 8), Mathf.Sin(i * Mathf.PI / 8)) * r;
+      return points;
     }
   }
 
@@ -89,6 +95,25 @@ namespace UnityEngine
   {
     public Rigidbody2D connectedBody;
     public JointAngleLimits2D limits;
+    bool holding;
+    Rigidbody2D heldTo;
+    Vector3 anchor;
+    float angle;
+
+    /// <summary>Keeps the body at the place and angle it had on the connected body when the hold began.</summary>
+    internal void Hold(Rigidbody2D body) {
+      Transform to = connectedBody ? connectedBody.transform : null;
+      if (!holding || heldTo != connectedBody) {
+        holding = true;
+        heldTo = connectedBody;
+        anchor = to ? to.InverseTransformPoint(body.transform.position) : body.transform.position;
+        angle = body.rotation - (to ? to.eulerAngles.z : 0);
+      }
+      body.position = to ? to.TransformPoint(anchor) : anchor;
+      body.rotation = angle + (to ? to.eulerAngles.z : 0);
+      body.velocity = connectedBody ? connectedBody.velocity : Vector2.zero;
+      body.angularVelocity = 0;
+    }
   }
 
   public static class Physics2D
@@ -121,6 +146,8 @@ namespace UnityEngine
       for (int s = 0; s < steps; s++) {
         foreach (Rigidbody2D b in bodies) {
           if (!b) continue;
+          HingeJoint2D hinge = b.GetComponent<HingeJoint2D>();
+          if (hinge && hinge.enabled) { hinge.Hold(b); continue; }
           b.position += b.velocity * (dt / steps);
           if (b.angularVelocity != 0) b.rotation += b.angularVelocity * (dt / steps);
         }
@@ -130,10 +157,10 @@ namespace UnityEngine
 
     static void Contacts(List<Collider2D> colliders) {
       colliders.RemoveAll(c => !c || !c.enabled || !c.gameObject.activeInHierarchy);
-      Bounds[] boxes = new Bounds[colliders.Count];
+      Vector2[][] outlines = new Vector2[colliders.Count][];
       Rigidbody2D[] owners = new Rigidbody2D[colliders.Count];
       for (int i = 0; i < colliders.Count; i++) {
-        boxes[i] = colliders[i].WorldBounds();
+        outlines[i] = colliders[i].Outline();
         owners[i] = colliders[i].attachedRigidbody;
       }
       touching.RemoveWhere(p => !p.Item1 || !p.Item2);
@@ -143,7 +170,7 @@ namespace UnityEngine
           if (owners[i] == null && owners[j] == null) continue;
           if (owners[i] == owners[j]) continue;
           var pair = (colliders[i], colliders[j]);
-          if (boxes[i].Intersects(boxes[j])) {
+          if (Overlap(outlines[i], outlines[j]) && Overlap(outlines[j], outlines[i])) {
             if (touching.Add(pair)) begun.Add(pair);
           } else {
             touching.Remove(pair);
@@ -160,6 +187,19 @@ namespace UnityEngine
           Tell(p.Item2, "OnCollisionEnter2D", Hit(p.Item1, p.Item2));
         }
       }
+    }
+
+    /// <summary>False when an edge of a is a line that separates the two polygons.</summary>
+    static bool Overlap(Vector2[] a, Vector2[] b) {
+      for (int i = 0; i < a.Length; i++) {
+        Vector2 edge = a[(i + 1) % a.Length] - a[i];
+        Vector2 axis = new Vector2(-edge.y, edge.x);
+        float aMin = float.MaxValue, aMax = float.MinValue, bMin = float.MaxValue, bMax = float.MinValue;
+        foreach (Vector2 p in a) { float d = p.x * axis.x + p.y * axis.y; aMin = Math.Min(aMin, d); aMax = Math.Max(aMax, d); }
+        foreach (Vector2 p in b) { float d = p.x * axis.x + p.y * axis.y; bMin = Math.Min(bMin, d); bMax = Math.Max(bMax, d); }
+        if (aMax < bMin || bMax < aMin) return false;
+      }
+      return true;
     }
 
     static Collision2D Hit(Collider2D other, Collider2D self) {

@@ -45,6 +45,7 @@ public class ChallengeTests
   {
     TestGame game = OpenList();
     game.Run("tap -255 385", "wait 0.5");
+    TestGame.OnlyLevel("level_birds");
     Assert.Contains("Make 1 birds fly away", game.scene.Show());
     game.Run("tap 200 -300", "wait 1.5");
     Assert.True(PlayState.GetInstance().IsPoisonedArrows());

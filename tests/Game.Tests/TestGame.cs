@@ -2,6 +2,7 @@
 // and keeps what it prints.
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -67,6 +68,14 @@ public class TestGame
   {
     object info = typeof(GameData).GetField("data", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Data);
     info.GetType().GetField("nextGiftTime").SetValue(info, DateTime.Now.AddSeconds(-1));
+  }
+
+  /// <summary>Every level that Balance hands out from now on is this one.</summary>
+  public static void OnlyLevel(string name)
+  {
+    Levels levels = Levels.GetInstance();
+    Level level = levels.hard.First(l => l.name == name);
+    foreach (Level[] tier in new[] { levels.super_easy, levels.easy, levels.medium, levels.hard }) Array.Fill(tier, level);
   }
 
   /// <summary>Leaves the main menu and, on new data, the tutorial's animation.</summary>

@@ -129,11 +129,15 @@ namespace UnityEngine
     /// </summary>
     internal static void Step(float dt) {
       List<Rigidbody2D> bodies = new List<Rigidbody2D>();
+      List<HingeJoint2D> hinges = new List<HingeJoint2D>();
       List<Collider2D> colliders = new List<Collider2D>();
       foreach (GameObject go in Engine.objects.ToArray()) {
         if (!go.activeInHierarchy) continue;
         foreach (Component c in go.components) {
-          if (c is Rigidbody2D && ((Rigidbody2D)c).simulated) bodies.Add((Rigidbody2D)c);
+          if (c is Rigidbody2D && ((Rigidbody2D)c).simulated) {
+            bodies.Add((Rigidbody2D)c);
+            hinges.Add(go.GetComponent<HingeJoint2D>());
+          }
           if (c is Collider2D && ((Collider2D)c).enabled) colliders.Add((Collider2D)c);
         }
       }
@@ -144,10 +148,10 @@ namespace UnityEngine
       }
       int steps = Math.Max(1, (int)Math.Ceiling(fastest / 10f));
       for (int s = 0; s < steps; s++) {
-        foreach (Rigidbody2D b in bodies) {
+        for (int i = 0; i < bodies.Count; i++) {
+          Rigidbody2D b = bodies[i];
           if (!b) continue;
-          HingeJoint2D hinge = b.GetComponent<HingeJoint2D>();
-          if (hinge && hinge.enabled) { hinge.Hold(b); continue; }
+          if (hinges[i] && hinges[i].enabled) { hinges[i].Hold(b); continue; }
           b.position += b.velocity * (dt / steps);
           if (b.angularVelocity != 0) b.rotation += b.angularVelocity * (dt / steps);
         }

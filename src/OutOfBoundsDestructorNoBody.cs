@@ -1,7 +1,7 @@
 /*
  * Once Activate is called, destroys the object when it leaves a box around the culling camera. The
- * box reaches half a screen plus 200 above and below and 700 to each side, in local coordinates.
- * SetCamera must be called before activation.
+ * box reaches half a screen plus 200 above and below and 700 to each side, measured
+ * from the object's world position. SetCamera must be called before activation.
  */
 using UnityEngine;
 
@@ -24,10 +24,10 @@ public class OutOfBoundsDestructorNoBody : MonoBehaviour
     {
         if(activated)
         {
-            if (transform.localPosition.y - cullingCamera.transform.localPosition.y < -Constants.SCREEN_HEIGHT * 0.5f - 200 ||
-                transform.localPosition.y - cullingCamera.transform.localPosition.y > Constants.SCREEN_HEIGHT * 0.5f + 200 ||
-                transform.localPosition.x - cullingCamera.transform.localPosition.x < -700 ||
-                transform.localPosition.x - cullingCamera.transform.localPosition.x > 700)
+            if (transform.position.y - cullingCamera.transform.localPosition.y < -Constants.SCREEN_HEIGHT * 0.5f - 200 ||
+                transform.position.y - cullingCamera.transform.localPosition.y > Constants.SCREEN_HEIGHT * 0.5f + 200 ||
+                transform.position.x - cullingCamera.transform.localPosition.x < -700 ||
+                transform.position.x - cullingCamera.transform.localPosition.x > 700)
             {
                 Destroy(gameObject);
             }

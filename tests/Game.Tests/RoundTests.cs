@@ -95,8 +95,12 @@ public class RoundTests
     Transform frog = level.Find("frog");
     game.Run("drag 0 0 -250 320", "wait 1", "drag 0 0 -250 320", "wait 1");
     Assert.Equal(2, game.Take().Split("sound cat").Length - 1);
-    game.Run("drag 0 0 -450 300", "wait 1");
+    Vector3 was = frog.position;
+    game.Run("drag 0 0 -450 300", "wait 0.3");
     Assert.Contains("sound frog", game.Take());
+    Assert.True(frog);
+    Assert.True(frog.position.y < was.y);
+    game.Run("wait 1");
     Assert.False(frog);
     game.Run("drag 0 0 -350 -350", "wait 0.5");
     Assert.Contains("sound rebound", game.Take());
@@ -115,8 +119,12 @@ public class RoundTests
     game.Run("drag 0 0 -300 -300", "wait 0.25");
     Assert.Contains("sound griffin", game.Output);
     Assert.True(griffin.localPosition.y > 200);
+    game.Run("drag 0 0 -250 200", "wait 2.5");
+    Assert.DoesNotContain("sound raven_fly", game.Output);
+    Transform raven = griffin.parent.parent.GetComponentsInChildren<RavenController>().Last().transform;
     game.ShootRope();
     Assert.Contains("sound raven_fly", game.Output);
+    Assert.True(raven);
     Assert.Contains("sound challenge_completed", game.Output);
   }
 

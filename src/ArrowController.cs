@@ -105,7 +105,7 @@ public class ArrowController : MonoBehaviour
 		}
 		else
 		{
-			body.angularVelocity = (b - a) / Time.fixedDeltaTime;
+			body.angularVelocity = d / Time.fixedDeltaTime;
 		}
 	}
 	void Start()

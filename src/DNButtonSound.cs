@@ -84,6 +84,9 @@ public class DNButtonSound : DNButtonBase   {
 	}
 
 	protected override bool HitTestSmart(Vector2 pos) {
+		if (!inputEnabled	|| !isActiveAndEnabled) {
+			return false;
+		}
 		// The hit zone is centred on this transform. Example: bounds 100 wide, hitZoneScaleX 1.2,
 		// localScale 1 gives halfWidth 60, so x must fall within ±60.
 		float halfWidth = stateUp.bounds.size.x * hitZoneScaleX * stateUp.transform.localScale.x * 0.5f;
@@ -109,10 +112,13 @@ public class DNButtonSound : DNButtonBase   {
 
 	public override void RunHideWithAlphaAnim(float delay) {
 		// Hiding starts 0.1 s after the given delay.
+		stateUp.DOKill();
 		stateUp.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 	
+		stateDown.DOKill();
 		stateDown.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 
+		curIcon.DOKill();
 		curIcon.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 	}
 

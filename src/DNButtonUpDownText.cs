@@ -87,10 +87,13 @@ public class DNButtonUpDownText : DNButtonBase   {
 	public override void RunHideWithAlphaAnim(float delay) {
 		// Hiding starts 0.1 s after the delay and lasts 0.3 s, so everything is transparent at
 		// delay + 0.4 s.
+		stateUp.DOKill();
 		stateUp.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 
+		stateDown.DOKill();
 		stateDown.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 
+		label.DOKill();
 		label.DOFade(0, 0.3f).SetDelay(delay + 0.1f);
 
 

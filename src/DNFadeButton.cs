@@ -52,6 +52,9 @@ public class DNFadeButton : DNButtonBase   {
 	}
 
 	protected override bool HitTestSmart(Vector2 pos) {
+		if (!inputEnabled	|| !isActiveAndEnabled) {
+			return false;
+		}
 		// The full size is used on each side, so a sprite 100 wide accepts x within ±100.
 		float widthHit = picture.bounds.size.x * hitZoneScaleX * picture.transform.localScale.x;
 		float heightHit = picture.bounds.size.y * hitZoneScaleY * picture.transform.localScale.y;

@@ -25,6 +25,9 @@ public class DNFlatButton : DNButtonBase   {
 	
 
 	protected override bool HitTestSmart(Vector2 pos) {
+		if (!inputEnabled	|| !isActiveAndEnabled) {
+			return false;
+		}
 		// The full size is used on each side, making the zone twice the sprite's extent.
 		float widthHit = picture.bounds.size.x * hitZoneScaleX * picture.transform.localScale.x;
 		float heightHit = picture.bounds.size.y * hitZoneScaleY * picture.transform.localScale.y;

@@ -22,10 +22,11 @@ public class DNRadioButton : DNButtonBase   {
 	}
 
 	/// <summary>
-	/// Only changes visuals and text colour; the caller decides which button in a group is
-	/// selected.
+	/// Marks the button and changes its visuals and text colour; the caller decides which button
+	/// in a group is selected.
 	/// </summary>
 	public void Select(bool selected) {
+		this.selected = selected;
 		if(!selected) {
 			stateDeselected.enabled = true;
 			stateSelected.enabled = false;

@@ -22,8 +22,8 @@ public class DNSoundManager : MonoBehaviour {
 
   /// <summary>
   /// Each name plays at most once per frame. DNStateManager.Update clears the list every frame
-  /// through UpdateSoundsData. Returns null when sound is off, the name is empty, or the name
-  /// already played this frame.
+  /// through UpdateSoundsData. Returns null when sound is off, the name is empty, the name
+  /// already played this frame, or no clip has that name.
   /// </summary>
   public AudioClip PlaySound(string sound_name, float volume = 1) {
     if (!soundEnabled) {
@@ -45,19 +45,21 @@ public class DNSoundManager : MonoBehaviour {
       Debug.LogWarning("AudioPool error: Can't find'" + sound_name + "'. Are you sure the file is in AudioPool'?");
 
       // If the pool has no such sound, it is loaded from Resources "sound/<name>" onto a new
-      // object and played without looping.
+      // object, played without looping and destroyed when the clip ends.
       GameObject obj = Utils.CreateResource("empty_object");
       AudioSource source = obj.AddComponent<AudioSource>();
       source.clip = Resources.Load("sound/" + sound_name, typeof(AudioClip)) as AudioClip;
 
-      if (obj == null) {
+      if (source.clip == null) {
         Debug.LogWarning("Couldn't find AudioClip with name '" + sound_name + "'. Are you sure the file is in a folder named 'Resources'?");
+        Destroy(obj);
         return null;
       }
 
       obj.GetComponent<AudioSource>().volume = volume;
       obj.GetComponent<AudioSource>().loop = false;
       obj.GetComponent<AudioSource>().Play();
+      Destroy(obj, source.clip.length);
       return obj.GetComponent<AudioSource>().clip;
     } else {
       audioSource.volume = volume;

@@ -45,7 +45,8 @@ public class DNSwipableGameState : DNGameState {
 
   /// <summary>
   /// Speed is the newest position minus the newest sample at least 0.2 s old, or the first sample,
-  /// over the elapsed time. Example: 300 units over 0.25 s gives 1200 units/s.
+  /// over the elapsed time. Example: 300 units over 0.25 s gives 1200 units/s. No time elapsed
+  /// (a press and release in one frame) gives zero.
   /// </summary>
   public Vector2 CalcSpeed() {
     if (slidePositions.Count < 2) {
@@ -62,6 +63,9 @@ public class DNSwipableGameState : DNGameState {
     }
 
     float dt = liveTime - slidePositions[index].liveTime;
+    if (dt <= 0) {
+      return Vector2.zero;
+    }
 
     Vector2 speed = slidePositions[slidePositions.Count - 1].pos - slidePositions[index].pos;
 

@@ -278,7 +278,7 @@ public class HangmanController : DNGameObject
 				PlayState.GetInstance().ReportChallengeAction(ChallengeAction.injureHangman, 0);
 			}
 
-            if(isTutorial)
+            if(isTutorial && bubbleHint)
             {
                 ShowBubbleHint();
             }

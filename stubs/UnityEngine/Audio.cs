@@ -5,6 +5,7 @@ namespace UnityEngine
   {
     public AudioClip() { }
     public AudioClip(string name) { this.name = name; }
+    public float length { get { return 0; } } // blank clips are silent and take no time
   }
 
   public class AudioSource : Behaviour

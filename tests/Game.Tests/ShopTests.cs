@@ -100,6 +100,12 @@ public class ShopTests
     game.Run(Shop, "wait 1.5", "drag 100 100 -100 100 0.2", "wait 2");
     // The flick glides on past four more skins and snaps on the sixth.
     Assert.Equal(-1000f, ((SkinsState)game.Top).skinsLayer.localPosition.x);
+    // Pressed and released in one frame, a tap is no flick: the layer stays on the skin.
+    Input.SetMouse(new Vector3(540, 1100, 0), true);
+    Input.SetMouse(new Vector3(540, 1100, 0), false);
+    game.scene.Frame();
+    game.Run("wait 1");
+    Assert.Equal(-1000f, ((SkinsState)game.Top).skinsLayer.localPosition.x);
     game.Run("tap 0 -130", "wait 1");
     Assert.Equal(5, Data.GetCurrentSkinID());
     Assert.Equal("states: PlayState > MainMenuState", game.States);

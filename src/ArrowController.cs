@@ -254,18 +254,6 @@ public class ArrowController : MonoBehaviour
 				TryToPlayReboundSound();
 			}break;
 		}
-		
-		switch(tag)
-		{
-			case "rope":
-			case "arrow_head":
-			case "arrow_body":
-			case "bonus_bow":
-			case "coin":
-			break;
-
-
-		}
 	}
 
 	public void ReduceMass()

@@ -132,15 +132,13 @@ public class BillingManager : IStoreListener
 
 	public BillingManager()
 	{
-		Dictionary<string, string> a = new Dictionary<string, string>();
+		localizedPrices = new Dictionary<string, string>();
 
-		a.Add(GetPlatformID("remove_ads"), "$1.99");
-		a.Add(GetPlatformID("coins_pack_1"), "$0.99");
-		a.Add(GetPlatformID("coins_pack_2"), "$1.99");
-		a.Add(GetPlatformID("coins_pack_3"), "$4.99");
-		a.Add(GetPlatformID("coins_pack_4"), "$9.99");
-
-		localizedPrices = a;
+		localizedPrices.Add(GetPlatformID("remove_ads"), "$1.99");
+		localizedPrices.Add(GetPlatformID("coins_pack_1"), "$0.99");
+		localizedPrices.Add(GetPlatformID("coins_pack_2"), "$1.99");
+		localizedPrices.Add(GetPlatformID("coins_pack_3"), "$4.99");
+		localizedPrices.Add(GetPlatformID("coins_pack_4"), "$9.99");
 
 		productToAction = new Dictionary<string, Action>();
 	}

@@ -146,11 +146,10 @@ public class DNGameState : MonoBehaviour {
   public virtual void UpdateLogic(float dt) {
     liveTime += dt;
 
-    var objs = gameObjects;
-    for (int i = 0; i < objs.Count; ++i) {
-      var go = objs[i];
+    for (int i = 0; i < gameObjects.Count; ++i) {
+      var go = gameObjects[i];
       if (go == null) {
-        objs.RemoveAt(i);
+        gameObjects.RemoveAt(i);
         i--;
         continue;
       }
@@ -159,7 +158,7 @@ public class DNGameState : MonoBehaviour {
 
       if (go.IsDead()) {
         go.OnDead();
-        objs.RemoveAt(i);
+        gameObjects.RemoveAt(i);
         i--;
       }
     }
@@ -172,11 +171,10 @@ public class DNGameState : MonoBehaviour {
   public virtual void ForceUpdateLogic(float dt) {
     forceLiveTime += dt;
 
-    var objs = gameObjects;
-    for (int i = 0; i < objs.Count; ++i) {
-      var go = objs[i];
+    for (int i = 0; i < gameObjects.Count; ++i) {
+      var go = gameObjects[i];
       if (go == null) {
-        objs.RemoveAt(i);
+        gameObjects.RemoveAt(i);
         i--;
         continue;
       }
@@ -185,7 +183,7 @@ public class DNGameState : MonoBehaviour {
 
       if (go.IsDead()) {
         go.OnDead();
-        objs.RemoveAt(i);
+        gameObjects.RemoveAt(i);
         i--;
       }
     }

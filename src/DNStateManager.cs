@@ -72,7 +72,7 @@ public class DNStateManager : MonoBehaviour {
   void InitCameras() {
     camera2D = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 
-    Constants.ASPECT_RATIO = (float)Screen.height/(float)Screen.width;
+    Constants.ASPECT_RATIO = (float)Screen.height/Screen.width;
     camera2D.orthographicSize = 1000.0f * Constants.ASPECT_RATIO * 0.5f;
 
     Constants.SCREEN_HEIGHT = 1000.0f * Constants.ASPECT_RATIO;

@@ -22,11 +22,11 @@ public class DNStatusPoints : MonoBehaviour   {
 		for(int i = 0; i < points_count; i++) {
 			GameObject point = new GameObject();
 			point.transform.SetParent(transform);
-			var component = point.AddComponent<SpriteRenderer>();
-			component.sprite = sprite;
+			var renderer = point.AddComponent<SpriteRenderer>();
+			renderer.sprite = sprite;
 			point.transform.localPosition = new Vector3(xDistance + i * pointsDistance, 0, 0);
 			// Init appends, so calling it again adds more points.
-			points.Add(point.GetComponent<SpriteRenderer>());
+			points.Add(renderer);
 		}
 	}
 

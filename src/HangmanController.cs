@@ -18,7 +18,7 @@ public class HangmanController : DNGameObject
     private List<GameObject> ropeBottom = new List<GameObject>();
 
     public Rigidbody2D headBody;
-    public new SpriteRenderer face;
+    public SpriteRenderer face;
     public Sprite faceDamaged;
     public Sprite faceNormal;
     public Sprite faceDead;

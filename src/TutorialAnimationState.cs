@@ -91,8 +91,8 @@ public class TutorialAnimationState : DNGameState
 		
 		// Delays count from the start of RunAnimation. The moves run 0.8–1.6, 1.9–2.7, 2.7–3.5 and
 		// 3.5–4.3 s, and the release comes at 5 s.
-		hand.transform.DOLocalMove(stopHandPos2, 0.8f, false).SetDelay(1.9000001f);
-		bow.transform.DOLocalRotate(new Vector3(0, 0, angle2), 0.8f).SetDelay(1.9000001f);
+		hand.transform.DOLocalMove(stopHandPos2, 0.8f, false).SetDelay(1.6f + 0.3f);
+		bow.transform.DOLocalRotate(new Vector3(0, 0, angle2), 0.8f).SetDelay(1.6f + 0.3f);
 		
 		hand.transform.DOLocalMove(stopHandPos3, 0.8f).SetDelay(2.7f);
 		bow.transform.DOLocalRotate(new Vector3(0, 0, angle3), 0.8f).SetDelay(2.7f);

@@ -185,9 +185,9 @@ public class GameData
 		return data.soundOn;
 	}
 
-    public void SetCurrentSkin(int ball_id)
+    public void SetCurrentSkin(int skin_id)
     {
-        data.currentSkin = ball_id;
+        data.currentSkin = skin_id;
     }
 
     /// <summary>

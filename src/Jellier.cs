@@ -3,17 +3,17 @@ using UnityEngine;
 public class Jellier : DNGameObject {
 
 
-    SpriteRenderer obj;
+    SpriteRenderer sprite;
     float jellyScale;
     float speed;
     float origScale;
 
-    public void Init(SpriteRenderer ob, float speed, float scale)
+    public void Init(SpriteRenderer sprite, float speed, float scale)
     {
         jellyScale = scale;
         this.speed = speed;
-        obj = ob;
-        origScale = obj.transform.localScale.x;
+        this.sprite = sprite;
+        origScale = sprite.transform.localScale.x;
     }
 	
     public override void UpdateLogic(float dt)
@@ -23,11 +23,11 @@ public class Jellier : DNGameObject {
 
         float delta = Mathf.Sin(time) * jellyScale * (Mathf.PI * 3 - time) / (Mathf.PI * 3);
 
-        obj.transform.localScale = new Vector3(origScale + delta, origScale - delta);
+        sprite.transform.localScale = new Vector3(origScale + delta, origScale - delta);
 
         if (time >= Mathf.PI * 3)
         {
-            obj.transform.localScale = Vector3.one * origScale;
+            sprite.transform.localScale = Vector3.one * origScale;
             if(this) Destroy(GetComponent<Jellier>());
         }
     }

@@ -8,7 +8,7 @@ public class LineUnlockHero : LineMessageBase
 {
     public DNButtonUpDownIcon unlockHeroButton;
 
-    private int ballID = -1;
+    private int skinID = -1;
 
     public override void Init()
     {

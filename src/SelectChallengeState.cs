@@ -226,8 +226,8 @@ public class SelectChallengeState : DNSwipableGameState {
 
 	private void OnChallengeTouch(int challenge_number)
 	{
-		ChallengeDescriptionState evst = DNStateManager.GetInstance ().PushState ("prefabs/states/challengedescriptionstate") as ChallengeDescriptionState;
-		evst.SetData (challenge_number);
+		ChallengeDescriptionState description = DNStateManager.GetInstance ().PushState ("prefabs/states/challengedescriptionstate") as ChallengeDescriptionState;
+		description.SetData (challenge_number);
 	}
 
 	private void SetCurrentScreen(int screen)

@@ -5,7 +5,7 @@ using System;
 
 /// <summary>
 /// Carousel of shirt skins placed every iconsDistanceX along skinsLayer. The icon nearest the
-/// layer's centre becomes currentIcon. It grows to maxBallScale and its outline fades in.
+/// layer's centre becomes currentIcon. It grows to maxIconScale and its outline fades in.
 /// </summary>
 public class SkinsState : DNSwipableGameState
 {
@@ -21,7 +21,7 @@ public class SkinsState : DNSwipableGameState
 	public Transform skinsLayer;
 
 	private List<GameObject> icons = new List<GameObject>();
-	private List<bool> iconsLocked = new List<bool>();
+	private List<bool> iconsUnlocked = new List<bool>();
 	private List<SpriteRenderer> outlines = new List<SpriteRenderer>();
 
 	private float touchPoint;
@@ -34,8 +34,8 @@ public class SkinsState : DNSwipableGameState
 	private float maxSpeed = 2000;
 	private float minSpeed = 350;
 	private float iconsDistanceX = 200;
-	private float minBallScale = 0.5f;
-	private float maxBallScale = 1f;
+	private float minIconScale = 0.5f;
+	private float maxIconScale = 1f;
 
 	private bool scrolling = false;
 	private bool hidding = false;
@@ -50,16 +50,14 @@ public class SkinsState : DNSwipableGameState
 		
 		for(int i=0; i < GameData.GetInstance().TotalSkinsCount(); i++)
 		{
-			// The flag holds IsSkinUnlocked, so true shows the skin's own sprite and false shows
-			// the lock sprite. iconsLocked keeps that same meaning.
-			bool locked = GameData.GetInstance().IsSkinUnlocked(i);
+			bool unlocked = GameData.GetInstance().IsSkinUnlocked(i);
 			
-			GameObject t = new GameObject();
-			t.transform.SetParent(skinsLayer);
-			SpriteRenderer r = t.AddComponent<SpriteRenderer>();
-			r.sprite = Resources.Load<Sprite>(locked? "skins/skin_"+i+"/t-shirt_"+i : "skins/t-shirt_lock");
-			t.transform.localPosition = new Vector3(i*iconsDistanceX, 0);
-			t.transform.localScale = Vector3.one*minBallScale;
+			GameObject icon = new GameObject();
+			icon.transform.SetParent(skinsLayer);
+			SpriteRenderer renderer = icon.AddComponent<SpriteRenderer>();
+			renderer.sprite = Resources.Load<Sprite>(unlocked? "skins/skin_"+i+"/t-shirt_"+i : "skins/t-shirt_lock");
+			icon.transform.localPosition = new Vector3(i*iconsDistanceX, 0);
+			icon.transform.localScale = Vector3.one*minIconScale;
 			
 			GameObject outline = new GameObject();
 			SpriteRenderer rOut = outline.AddComponent<SpriteRenderer>();
@@ -70,13 +68,13 @@ public class SkinsState : DNSwipableGameState
 			rOut.color = new Color(1,1,1,0);
 			
 			outlines.Add(rOut);
-			icons.Add(t);
-			iconsLocked.Add(locked);
+			icons.Add(icon);
+			iconsUnlocked.Add(unlocked);
 		}
 		
 		// Expects the saved skin ID to lie within 0..TotalSkinsCount-1, or this index is out of
 		// range.
-		icons[currentIcon].transform.localScale = Vector3.one*maxBallScale;
+		icons[currentIcon].transform.localScale = Vector3.one*maxIconScale;
 		outlines[currentIcon].color = new Color(1,1,1,1);
 		
 		ShowSkins();
@@ -91,8 +89,8 @@ public class SkinsState : DNSwipableGameState
 	
 	void ShowSkins()
 	{
-		foreach(GameObject ball in icons){
-			SpriteRenderer renderer = ball.GetComponent<SpriteRenderer>();
+		foreach(GameObject icon in icons){
+			SpriteRenderer renderer = icon.GetComponent<SpriteRenderer>();
 			renderer.color = new Color(1, 1, 1, 0);
 			renderer.DOFade(1, 0.7f).SetDelay(0.4f);
 		}
@@ -119,7 +117,7 @@ public class SkinsState : DNSwipableGameState
 		
 		if(currentIcon-1 == -10) //если это фейсбучный шар
 		{
-			if(!iconsLocked[currentIcon]) //если шар был открыт, то кнопка лики
+			if(!iconsUnlocked[currentIcon]) //если шар был открыт, то кнопка лики
 			{
 				buttonLock.gameObject.SetActive(false);
 				buttonPlay.gameObject.SetActive(false);
@@ -134,7 +132,7 @@ public class SkinsState : DNSwipableGameState
 			return;
 		}
 		
-		if(iconsLocked[currentIcon]) //если шар был открыт, то кнопка рай
+		if(iconsUnlocked[currentIcon]) //если шар был открыт, то кнопка рай
 		{
 			buttonLock.gameObject.SetActive(false);
 			buttonPlay.gameObject.SetActive(true);
@@ -206,9 +204,9 @@ public class SkinsState : DNSwipableGameState
 		return ShopState.GetInstance().OnMouseDown(pos);
 	}
 	
-	public void SetCurrentIconWithAnim(int box)
+	public void SetCurrentIconWithAnim(int icon)
 	{
-		currentIcon = box;
+		currentIcon = icon;
 		skinsLayer.transform.DOKill(false);
 		skinsLayer.transform.DOMoveX(-currentIcon * iconsDistanceX, 0.8f).SetEase(Ease.OutQuint);
 		CalcButtonsVisible();
@@ -217,7 +215,7 @@ public class SkinsState : DNSwipableGameState
 	/// <summary>
 	/// Buttons are recalculated only when the centred icon changes.
 	/// </summary>
-	public void SetCurrentBall(int icon)
+	public void SetCurrentIcon(int icon)
 	{
 		if(currentIcon != icon){
 			currentIcon = icon;
@@ -269,22 +267,22 @@ public class SkinsState : DNSwipableGameState
 		for(int i=0; i < icons.Count; i++){
 			if(currentIcon == i)
 			{
-				if(icons[i].transform.localScale.x < maxBallScale)
-					icons[i].transform.localScale += Vector3.one*6*maxBallScale*dt;
+				if(icons[i].transform.localScale.x < maxIconScale)
+					icons[i].transform.localScale += Vector3.one*6*maxIconScale*dt;
 				else
-					icons[i].transform.localScale = Vector3.one*maxBallScale;
+					icons[i].transform.localScale = Vector3.one*maxIconScale;
 			}
 			else
 			{
-				if(icons[i].transform.localScale.x > minBallScale)
-					icons[i].transform.localScale -= Vector3.one*6*maxBallScale*dt;
+				if(icons[i].transform.localScale.x > minIconScale)
+					icons[i].transform.localScale -= Vector3.one*6*maxIconScale*dt;
 				else
-					icons[i].transform.localScale = Vector3.one*minBallScale;
+					icons[i].transform.localScale = Vector3.one*minIconScale;
 			}
 			
-			// Outline alpha tracks scale: 0 at minBallScale, 1 at maxBallScale, e.g. 0.5 at scale
+			// Outline alpha tracks scale: 0 at minIconScale, 1 at maxIconScale, e.g. 0.5 at scale
 			// 0.75.
-			float alpha = (icons[i].transform.localScale.x - minBallScale) / (maxBallScale-minBallScale);
+			float alpha = (icons[i].transform.localScale.x - minIconScale) / (maxIconScale-minIconScale);
 			outlines[i].color = new Color(1,1,1, alpha);
 		}
 	}
@@ -308,7 +306,7 @@ public class SkinsState : DNSwipableGameState
 			speedX = 0;
 		}
 		
-		SetCurrentBall(currIcon);
+		SetCurrentIcon(currIcon);
 	}
 	
 	void OnPlayTouch()
@@ -321,8 +319,8 @@ public class SkinsState : DNSwipableGameState
 	{
 		// From here hidding stays true, blocking input for the rest of this state.
 		hidding = true;
-		foreach(GameObject ball in icons){
-			SpriteRenderer renderer = ball.GetComponent<SpriteRenderer>();
+		foreach(GameObject icon in icons){
+			SpriteRenderer renderer = icon.GetComponent<SpriteRenderer>();
 			renderer.DOKill(false);
 			renderer.DOFade(0, 0.35f);
 		}
@@ -367,8 +365,8 @@ public class SkinsState : DNSwipableGameState
 			allContainer.transform.DOLocalMoveX(-1500, 0.8f).OnComplete(OnUnlockNewSkinTransitionComplete);
 			PlayState.GetInstance().ScrollToEmptyLevel(Constants.OFFSET_RIGHT);
 			
-			foreach(GameObject ball in icons){
-				SpriteRenderer renderer = ball.GetComponent<SpriteRenderer>();
+			foreach(GameObject icon in icons){
+				SpriteRenderer renderer = icon.GetComponent<SpriteRenderer>();
 				renderer.DOKill(false);
 				renderer.DOFade(0, 0.3f);
 			}

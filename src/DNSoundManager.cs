@@ -46,7 +46,7 @@ public class DNSoundManager : MonoBehaviour {
 
       // If the pool has no such sound, it is loaded from Resources "sound/<name>" onto a new
       // object, played without looping and destroyed when the clip ends.
-      GameObject obj = Utils.CreateResource("empty_object");
+      GameObject obj = Utils.CreateResource(AssetNames.EMPTY_OBJECT);
       AudioSource source = obj.AddComponent<AudioSource>();
       source.clip = Resources.Load("sound/" + sound_name, typeof(AudioClip)) as AudioClip;
 
@@ -56,11 +56,11 @@ public class DNSoundManager : MonoBehaviour {
         return null;
       }
 
-      obj.GetComponent<AudioSource>().volume = volume;
-      obj.GetComponent<AudioSource>().loop = false;
-      obj.GetComponent<AudioSource>().Play();
+      source.volume = volume;
+      source.loop = false;
+      source.Play();
       Destroy(obj, source.clip.length);
-      return obj.GetComponent<AudioSource>().clip;
+      return source.clip;
     } else {
       audioSource.volume = volume;
       return audioSource.clip;

@@ -6,7 +6,7 @@ public class MessageAds : MessageBase
 {
     public MessageAds()
     {
-        assetName = "messages/line_rewarded_video";
+        assetName = AssetNames.LINE_REWARDED_VIDEO;
     }
 
     public override bool NeedShow()

@@ -7,7 +7,7 @@ public class MessageGift : MessageBase
 {
     public MessageGift()
     {
-        assetName = "messages/line_gift";
+        assetName = AssetNames.LINE_GIFT;
     }
 
     public override void OnShowLineOverride()

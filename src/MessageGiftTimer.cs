@@ -8,7 +8,7 @@ public class MessageGiftTimer : MessageBase
 
     public MessageGiftTimer()
     {
-        assetName = "messages/line_gift_timer";
+        assetName = AssetNames.LINE_GIFT_TIMER;
     }
 
     public override void HangleMessage(MessageResolver.Event e)

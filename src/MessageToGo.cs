@@ -9,7 +9,7 @@ public class MessageToGo : MessageBase
 
     public MessageToGo()
     {
-        assetName = "messages/line_togo";
+        assetName = AssetNames.LINE_TOGO;
     }
 
     public override bool NeedShow()

@@ -7,7 +7,7 @@ public class MessageUnlockHero : MessageBase
 
     public MessageUnlockHero()
     {
-        assetName = "messages/line_unlock_hero";
+        assetName = AssetNames.LINE_UNLOCK_HERO;
     }
 
     public override bool NeedShow()

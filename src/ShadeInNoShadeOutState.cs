@@ -15,8 +15,8 @@ public class ShadeInNoShadeOutState : DNGameState
 
 	public override void Init()
 	{
-		SpriteRenderer white = Utils.CreateSprite ("white");
-		white.transform.localScale = new Vector3 (1000f / white.bounds.size.x, (float)Constants.SCREEN_HEIGHT / white.bounds.size.y);
+		SpriteRenderer white = Utils.CreateSprite (AssetNames.WHITE);
+		white.transform.localScale = new Vector3 (1000f / white.bounds.size.x, Constants.SCREEN_HEIGHT / white.bounds.size.y);
 		white.color = new Color (1f, 1f, 1f, 0f);
 		white.DOFade (1f, 0.7f).OnComplete (OnEndShow);
 		Utils.InitZ(white.transform);

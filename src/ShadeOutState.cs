@@ -16,8 +16,8 @@ public class ShadeOutState : DNGameState
 
 	public override void Init()
 	{
-		white = Utils.CreateSprite ("white");
-		white.transform.localScale = new Vector3 (1000f / white.bounds.size.x, (float)Constants.SCREEN_HEIGHT / white.bounds.size.y);
+		white = Utils.CreateSprite (AssetNames.WHITE);
+		white.transform.localScale = new Vector3 (1000f / white.bounds.size.x, Constants.SCREEN_HEIGHT / white.bounds.size.y);
 
 		white.DOFade (0f, transitionTime).SetEase( Ease.Linear ).OnComplete (OnEndShow);
 		Utils.InitZ (white.transform);

@@ -1,4 +1,4 @@
-// Job 6: the challenges list, a challenge's description and play, completed and failed.
+// The challenges list, a challenge's description and play, completed and failed.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;

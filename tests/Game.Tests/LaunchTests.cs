@@ -1,4 +1,4 @@
-// Jobs 1, 2 and 9: launch, the main menu and its settings, the quit dialog, progress kept.
+// Launch, the main menu and its settings, the quit dialog, progress kept.
 using System.Globalization;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 3 and 4: the endless round and the tutorial.
+// The endless round and the tutorial.
 using System.Linq;
 using UnityEngine;
 using Xunit;

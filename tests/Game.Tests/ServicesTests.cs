@@ -1,4 +1,4 @@
-// Jobs 10 and 11: analytics, social, remote settings and ads; the parts other code calls.
+// Analytics, social, remote settings and ads; the parts other code calls.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,4 +1,4 @@
-// Job 7: the shop with its upgrades, skins and stars tabs.
+// The shop with its upgrades, skins and stars tabs.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;

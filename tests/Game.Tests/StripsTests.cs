@@ -1,4 +1,4 @@
-// Jobs 5 and 8: the strips of the results screen (coins to go, video, gift and its timer, unlock
+// The strips of the results screen (coins to go, video, gift and its timer, unlock
 // a skin), the unlock screen, the rate dialog and sharing a new best or a new skin.
 using System.IO;
 using System.Linq;

@@ -1,7 +1,7 @@
 /*
  * Once Activate is called, destroys the object when it leaves a box around the culling camera. The
- * box reaches half a screen plus 200 above and below and 700 to each side, measured
- * from the object's world position. SetCamera must be called before activation.
+ * box reaches half a screen plus 200 above and below and 700 to each side, measured from the
+ * object's world position. SetCamera must be called before activation.
  */
 using UnityEngine;
 
